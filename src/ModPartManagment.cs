@@ -485,7 +485,7 @@ public class ModPartManagment{
 		// Rebuilds the mod atlas from the menu scene's atlas, then points the status logo at it
 		// and records four fonts from menu labels. Each Find call throws if its object path is
 		// absent.
-		_mainAtlas = GameObject.Find ("UI Rootstatus/Sprite").GetComponent<UISprite>().atlas;
+		_mainAtlas = GameObject.Find ("UI Root/status/Sprite").GetComponent<UISprite>().atlas;
 		UIAtlasAdder();
 		UIAtlasSwitcher();
 		_baseFonts[0] = GameObject.Find("UI Root/status/status").GetComponent<UILabel> ().trueTypeFont;

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Drives a main-menu overlay and the fake-console sequences in the XInject coroutines. Every
 /// sequence ends by erasing the console text, and the overlay is removed in HideMenu.
 /// </summary>
-public class allavoMainMenuEffect : MonoBehaviour
+public partial class allavoMainMenuEffect : MonoBehaviour
 {
 	/// <summary>
 	/// The overlay is created on every enable unless _stopWorring is set. HideMenu later destroys
@@ -531,7 +531,7 @@ public class allavoMainMenuEffect : MonoBehaviour
 		while ((float)i < this._allavoLabel.text.Length)
 		{
 			UILabel allavoLabel = this._allavoLabel;
-			allavoLabel.text = allavoLabel.text.Remove(allavoLabel.text.Length);
+			allavoLabel.text = allavoLabel.text.Remove(allavoLabel.text.Length - 1);
 			// Past 20% of the current length, the shift is interpolated using its own current
 			// amount as the Lerp factor.
 			if ((float)i >= (float)this._allavoLabel.text.Length * 0.2f)
@@ -621,4 +621,32 @@ public class allavoMainMenuEffect : MonoBehaviour
 	private float _t;
 
 	private bool _done;
+
+	/// <summary>
+	/// Set while a console sequence holds the menu.
+	/// </summary>
+	public bool _runningLock;
+
+	public GameObject _allavoConsole;
+
+	/// <summary>
+	/// Lines listed by the last unlocked-systems list.
+	/// </summary>
+	public int TextLine;
+
+	/// <summary>
+	/// The entry as a line of its own in the console text.
+	/// </summary>
+	private string SplitText(string text)
+	{
+		return text + "\n";
+	}
+
+	/// <summary>
+	/// One random printable character, for the noise rows of the install sequences.
+	/// </summary>
+	private string rndTextGenerator()
+	{
+		return ((char)UnityEngine.Random.Range(33, 127)).ToString();
+	}
 }

@@ -2,7 +2,6 @@ namespace AmplifyBloom {
     using System;
     using UnityEngine.Rendering;
     using UnityEngine;
-    using UnityEngine.Serialization;
 
     /// <summary>
     /// None is 0, the value an unassigned field holds.

@@ -1,7 +1,8 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
+
+namespace AllavoWakeup;
 
 public class allavoMainMenuEffect : MonoBehaviour
 {
@@ -160,8 +161,8 @@ public class allavoMainMenuEffect : MonoBehaviour
 
     public UILabel _allavoLabel;
 
-    public allavoShift _vShift;
-    public allavoNoise _vNoise;
+    public VertexShift _vShift;
+    public VertexNoise _vNoise;
 
     public GameObject _resetButton;
 
@@ -332,9 +333,9 @@ public class allavoMainMenuEffect : MonoBehaviour
             {
                 case 15: SoundManager.Instance.PlaySE(16); break;
                 case 20: SoundManager.Instance.PlaySE(15); string awakeText = "[b]AWAKE AMIDST THIS VOID[/b]"; _allavoLabel.text += "\n" + awakeText; break;
-                case 25: SoundManager.Instance.PlaySE(14); string puzzleText = "[b]MANIFEST AND DECIDE[\b]"; _allavoLabel.text += "\n" + puzzleText; break;
-                case 80: string alignText = "[b]SENSE AND FLOURISH[\b]"; _allavoLabel.text += "\n" + alignText; SoundManager.Instance.PlaySE(16); break;
-                case 199: SoundManager.Instance.PlaySE(15); string readyText = "[b]FOR |WE| ARE ALIVE AND BEYOND[\b]"; _allavoLabel.text += "\n" + readyText; break;
+                case 25: SoundManager.Instance.PlaySE(14); string puzzleText = "[b]MANIFEST AND DECIDE[/b]"; _allavoLabel.text += "\n" + puzzleText; break;
+                case 80: string alignText = "[b]SENSE AND FLOURISH[/b]"; _allavoLabel.text += "\n" + alignText; SoundManager.Instance.PlaySE(16); break;
+                case 199: SoundManager.Instance.PlaySE(15); string readyText = "[b]FOR |WE| ARE ALIVE AND BEYOND[/b]"; _allavoLabel.text += "\n" + readyText; break;
             }
         }
 

@@ -1,0 +1,5 @@
+public class config {
+
+	//Debug build switch
+	public static bool _usingDebug = false;
+}

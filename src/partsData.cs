@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class partsData : MonoBehaviour
+{
+	public GameObject _snipeCam;
+}
