@@ -366,10 +366,6 @@ namespace UnityEngine
         internal bool m_Active = true;
         internal bool m_IsAsset;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true)
         {
         }
@@ -400,7 +396,7 @@ namespace UnityEngine
             get { return m_Active; }
         }
 
-        public bool activeInHierarchy
+        internal bool activeInHierarchy
         {
             get
             {
@@ -631,7 +627,7 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled
+        internal bool isActiveAndEnabled
         {
             get { return m_Enabled && !m_Destroyed && gameObject.activeInHierarchy; }
         }
@@ -975,11 +971,6 @@ namespace UnityEngine
             return new Vector3(a.x * d, a.y * d, a.z * d);
         }
 
-        public static Vector3 operator *(float d, Vector3 a)
-        {
-            return a * d;
-        }
-
         public static Vector3 operator /(Vector3 a, float d)
         {
             return new Vector3(a.x / d, a.y / d, a.z / d);
@@ -1027,10 +1018,6 @@ namespace UnityEngine
             return direction * (ma + (mb - ma) * t);
         }
 
-        public override string ToString()
-        {
-            return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ", " + z.ToString("F2") + ")";
-        }
     }
 
     public struct Quaternion
@@ -1162,10 +1149,6 @@ namespace UnityEngine
             return d < 0f ? d + 360f : d;
         }
 
-        public override string ToString()
-        {
-            return "(" + x.ToString("F3") + ", " + y.ToString("F3") + ", " + z.ToString("F3") + ", " + w.ToString("F3") + ")";
-        }
     }
 
     public struct Color
@@ -1530,13 +1513,11 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
             Sprite sprite = new Sprite();
-            sprite.texture = texture;
             sprite.rect = rect;
             sprite.name = "";
             return sprite;
