@@ -352,7 +352,7 @@ namespace UnityEngine
             Type type = value == null ? null : value.GetType();
             if (type != null && type.IsDefined(typeof(SerializableAttribute), false) && !type.IsPrimitive && !type.IsEnum && type != typeof(string))
             {
-                object copy = Activator.CreateInstance(value.GetType(), true);
+                object copy = Activator.CreateInstance(type, true);
                 CopyFields(value, copy, map);
                 return copy;
             }
@@ -411,13 +411,16 @@ namespace UnityEngine
             {
                 return;
             }
-            bool before = activeInHierarchy;
-            m_Active = value;
-            if (activeInHierarchy != before)
+            Transform parent = transform.m_Parent;
+            bool parentActive = parent == null ? !m_IsAsset : parent.gameObject.activeInHierarchy;
+            if (!value && parentActive)
             {
-                m_Active = true;
-                Activation(this, value);
-                m_Active = value;
+                Activation(this, false);
+            }
+            m_Active = value;
+            if (value && parentActive)
+            {
+                Activation(this, true);
             }
         }
 
