@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -34,7 +35,7 @@ public class HideParentOnDestroy : MonoBehaviour
             }
             // An empty string passes this null test; the Find call then decides whether anything
             // happens.
-            if (SearchRenderer != null && _status._GenericHidden)
+            if (SearchRenderer != null && _status._GenericHidden.GetValueOrDefault(SearchRenderer))
             {
                 DisableGeneric(false);
             }
@@ -131,7 +132,7 @@ public class HideParentOnDestroy : MonoBehaviour
             {
                 rend.enabled = !toggle;
             }
-            _status._GenericHidden = toggle;
+            _status._GenericHidden[SearchRenderer] = toggle;
         }
     }
 
@@ -151,7 +152,7 @@ public class HideParentOnDestroy : MonoBehaviour
             {
                 DisableLegs(true);
             }
-            if (SearchRenderer != null && !_status._GenericHidden)
+            if (SearchRenderer != null && !_status._GenericHidden.GetValueOrDefault(SearchRenderer))
             {
                 DisableGeneric(true);
             }

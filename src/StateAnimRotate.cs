@@ -70,10 +70,9 @@ public class StateAnimRotate : MonoBehaviour
         Vector3 _activePosition = Vector3.zero;
         Vector3 _activeScale = Vector3.one;
         float _lerpSpeedA = 0f;
-        // Reads _brain before the null check below, so a missing brain throws here.
-        UpdateActBool();
         if (_brain != null)
         {
+            UpdateActBool();
             if (actBool)
             {
                 activeTime += Time.deltaTime;

@@ -277,10 +277,10 @@ public partial class allavoMainMenuEffect : MonoBehaviour {
 
         // The loop runs 99 times, not 20, yet the shake ramp still divides by 20. Mathf.Lerp
         // clamps its factor to 0..1, so from i = 20 onward both amounts stay at 100 while the
-        // count keeps climbing.
+        // count climbs to 100% at i = 98.
         for (int i = 0; i < 99; i++)
         {
-            _allavoLabel.text = $"[ffffff]SYS.PROTO_|-ORN INSTALLATION: {(i + 1) * 5}% [ffff00]LOADING...[ffffff]";
+            _allavoLabel.text = $"[ffffff]SYS.PROTO_|-ORN INSTALLATION: {(i + 1) * 100 / 99}% [ffff00]LOADING...[ffffff]";
             // Both amounts follow the same curve, so shift and noise rise together.
             _vShift.amount = Mathf.Lerp(0.25f, 100f, (i / 20f));
             _vNoise.amount = Mathf.Lerp(0.25f, 100f, (i / 20f));
@@ -349,13 +349,13 @@ public partial class allavoMainMenuEffect : MonoBehaviour {
         // both amounts hold at 100 from i = 20 to the end.
         for (int i = 0; i < 99; i++)
         {
-            _allavoLabel.text = $"[ffffff]SYS.PROTO_|-ORN INSTALLATION: {(i + 1) * 5}% [ffff00]LOADING...[ffffff]";
+            _allavoLabel.text = $"[ffffff]SYS.PROTO_|-ORN INSTALLATION: {(i + 1) * 100 / 99}% [ffff00]LOADING...[ffffff]";
             _vShift.amount = Mathf.Lerp(0.25f, 100, (i / 20f));
             _vNoise.amount = Mathf.Lerp(0.25f, 100, (i / 20f));
             SoundManager.Instance.PlaySE(9);
             yield return new WaitForSeconds(4f / Mathf.Max(1, i));
             // This check comes after the yield, so sound 16 plays once, at the end of pass 15,
-            // just before pass 16 shows 80%.
+            // just before pass 16 shows 17%.
             if(i == 15)
             SoundManager.Instance.PlaySE(16);
         }

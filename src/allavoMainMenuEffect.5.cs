@@ -67,7 +67,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 
         for (int i = 0; i < 99; i++)
         {
-            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 5) + "% [ffff00]LOADING...[ffffff]";
+            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 100 / 99) + "% [ffff00]LOADING...[ffffff]";
 
             // Mathf.Lerp clamps t to 1, so from i = 20 onward both effects stay at 100.
             _vShift.amount = Mathf.Lerp(0.25f, 100f, i / 20f);

@@ -39,7 +39,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 
 	/// <summary>
 	/// Each XInject variant runs the same script: greeting, timeline, future event, install notice,
-	/// a 199-step countdown, a closing message, then ResetConsole. The variants differ only in
+	/// a 200-step countdown, a closing message, then ResetConsole. The variants differ only in
 	/// glitch amounts, waits and the LOADING or INJECTING word.
 	/// </summary>
 	private IEnumerator XInject()
@@ -107,11 +107,11 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
 		int i;
-		for (i = 0; i < 199; i++)
+		for (i = 0; i < 200; i++)
 		{
-			// The shown percentage is (i + 1) * 5. For example, i = 0 shows 5% and i = 19 shows
-			// 100%.
-			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 5 + "% [ffff00]LOADING...[ffffff]";
+			// The shown percentage is (i + 1) * 100 / 200. For example, i = 0 shows 0% and i = 199
+			// shows 100%.
+			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 100 / 200 + "% [ffff00]LOADING...[ffffff]";
 			// The Lerp factor i / 20 clamps at 1, so the glitch ramps from 0.25 to full strength
 			// over the first 20 steps and then holds. At i = 10 the factor is 0.5, which gives
 			// about 50.1.
@@ -209,9 +209,9 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
 		int i;
-		for (i = 0; i < 199; i++)
+		for (i = 0; i < 200; i++)
 		{
-			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 5 + "% [ffff00]INJECTING...[ffffff]";
+			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 100 / 200 + "% [ffff00]INJECTING...[ffffff]";
 			this._vShift.amount = Mathf.Lerp(0.25f, 100f, (float)i / 20f);
 			// Here the noise target is negative, so after step 20 the two effects are driven in
 			// opposite directions.
@@ -301,9 +301,9 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
 		int i;
-		for (i = 0; i < 199; i++)
+		for (i = 0; i < 200; i++)
 		{
-			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 5 + "% [ffff00]LOADING...[ffffff]";
+			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 100 / 200 + "% [ffff00]LOADING...[ffffff]";
 			// This variant ramps only up to 10 instead of 100, for a milder glitch.
 			this._vShift.amount = Mathf.Lerp(0.25f, 10f, (float)i / 20f);
 			this._vNoise.amount = Mathf.Lerp(0.25f, 10f, (float)i / 20f);
@@ -399,9 +399,9 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
 		int i;
-		for (i = 0; i < 199; i++)
+		for (i = 0; i < 200; i++)
 		{
-			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 5 + "% [ffff00]INJECTING...[ffffff]";
+			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 100 / 200 + "% [ffff00]INJECTING...[ffffff]";
 			this._vShift.amount = Mathf.Lerp(0.25f, 100f, (float)i / 20f);
 			this._vNoise.amount = Mathf.Lerp(0.25f, -100f, (float)i / 20f);
 			SoundManager.Instance.PlaySE(9);
@@ -482,11 +482,11 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vNoise.amount = 0.2f;
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
-		for (int step = 0; step < 199; step++)
+		for (int step = 0; step < 200; step++)
 		{
-			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (step + 1) * 5 + "% [ffff00]LOADING...[ffffff]";
-			// In this variant the ramp spans all 199 steps, so full strength is reached only near
-			// the end. For example, step 99 gives a factor of about 0.5.
+			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (step + 1) * 100 / 200 + "% [ffff00]LOADING...[ffffff]";
+			// In this variant the ramp spans all the steps, so full strength is reached only at
+			// the last one. For example, step 99 gives a factor of about 0.5.
 			float progress = (float)step / 199f;
 			this._vShift.amount = Mathf.Lerp(0.25f, 100f, progress);
 			this._vNoise.amount = Mathf.Lerp(0.25f, 100f, progress);
@@ -520,15 +520,14 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Walks through the label text in strides of _rMultiplier, one stride per frame, adjusting the
-	/// glitch and playing sounds as it goes. It then waits 3 s and hides the menu.
+	/// Erases the label text one character per frame while i walks in strides of _rMultiplier,
+	/// adjusting the glitch and playing sounds as it goes. It then waits 3 s and hides the menu if
+	/// the overlay is still there.
 	/// </summary>
 	private IEnumerator ResetConsole()
 	{
 		int i = 0;
-		// The bound is read again on every pass, so it follows the label length as that length
-		// changes.
-		while ((float)i < this._allavoLabel.text.Length)
+		while (this._allavoLabel.text.Length > 0)
 		{
 			UILabel allavoLabel = this._allavoLabel;
 			allavoLabel.text = allavoLabel.text.Remove(allavoLabel.text.Length - 1);
@@ -574,13 +573,15 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 			i = (int)((float)i + this._rMultiplier);
 		}
 		yield return new WaitForSeconds(3f);
-		this.HideMenu();
+		if (this._menuObject != null)
+		{
+			this.HideMenu();
+		}
 		yield break;
 	}
 
 	/// <summary>
-	/// When no overlay exists, this starts an erase pass instead, and that pass calls HideMenu
-	/// again when it ends.
+	/// When no overlay exists, this starts an erase pass instead.
 	/// </summary>
 	private void HideMenu()
 	{

@@ -66,8 +66,8 @@ public partial class allavoMainMenuEffect : MonoBehaviour
         string _log = "";
         for (int d = 0; d < 199; d++)
         {
-            // Each step adds 5 percent, so d = 19 shows 100% and later steps go past it.
-            string _label = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((d + 1) * 5) + "% [ffff00]INJECTING...[ffffff]";
+            // The count reaches 100% at the last step, d = 198.
+            string _label = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((d + 1) * 100 / 199) + "% [ffff00]INJECTING...[ffffff]";
             _allavoLabel.text = _label + _log;
             // Lerp clamps t at 1, so from d = 20 on the shift stays at 100 and the noise at -100.
             // At d = 10 the shift is about 50.1.

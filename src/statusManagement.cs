@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -8,7 +9,10 @@ public class statusManagement : MonoBehaviour
 {
 	public bool _TorsoHidden;
 	public bool _LegsHidden;
-	public bool _GenericHidden;
+	/// <summary>
+	/// Whether each renderer named by a part's SearchRenderer is hidden, by that name.
+	/// </summary>
+	public Dictionary<string, bool> _GenericHidden = new Dictionary<string, bool>();
 
 	public GameObject _wepL;
 	public GameObject _wepR;

@@ -53,28 +53,37 @@ public class MenuTests : SceneTest
         Assert.NotNull(GameObject.Find(Overlay));
         Frames(0.5f);
         Assert.Null(GameObject.Find(Overlay));
+        Assert.True(RunUntil(() => menu._allavoLabel.text.Contains("INSTALLATION: 100%"), 60f));
+        Frames(1f);
+        Assert.Contains("INSTALLATION: 100%", menu._allavoLabel.text);
         Assert.True(RunUntil(() => menu._allavoLabel.text.Contains("INSTALLATION COMPLETE"), 60f));
         Assert.True(RunUntil(() => menu._allavoLabel.text == "", 60f));
     }
 
     [Fact]
-    public void ResetConsole_ErasesFromTheEndHidesTheOverlayThenKeepsErasingToTheEnd()
+    public void ResetConsole_ErasesTheWholeTextFromTheEndThenHidesTheOverlayAndStops()
     {
         allavoMainMenuEffect menu = QuietConsole();
         string text = "0123456789012345678901234567890123456789";
         menu._allavoLabel.text = text;
 
-        // One character goes each pass while the stride walks on, so a pass erases half.
+        // One character goes each frame.
         menu.StartCoroutine("ResetConsole");
-        Frames(2.5f);
+        Frames(1.9f);
         Assert.Equal(text.Substring(0, 20), menu._allavoLabel.text);
+        Frames(2f);
+        Assert.Equal("", menu._allavoLabel.text);
         Assert.NotNull(GameObject.Find(Overlay));
-        Frames(3f);
+        Frames(3.2f);
         Assert.Null(GameObject.Find(Overlay));
-        Assert.Equal(text.Substring(0, 20), menu._allavoLabel.text);
-        // With no overlay left to hide, each pass ends by starting another.
+        // With no overlay left to hide, a pass ends after its wait: a later text stays.
+        menu._allavoLabel.text = text;
         menu.StartCoroutine("ResetConsole");
-        Assert.True(RunUntil(() => menu._allavoLabel.text == "", 30f));
+        Assert.True(RunUntil(() => menu._allavoLabel.text == "", 10f));
+        Frames(1f);
+        menu._allavoLabel.text = text;
+        Frames(10f);
+        Assert.Equal(text, menu._allavoLabel.text);
     }
 
     [Fact]
@@ -129,6 +138,7 @@ public class MenuTests : SceneTest
         allavoMainMenuEffect menu = QuietConsole();
         menu.StartCoroutine(menu.ModulesInstall());
         Assert.DoesNotContain("\n" + module + "\n", menu._allavoLabel.text);
+        Assert.True(RunUntil(() => menu._allavoLabel.text == "", 30f));
 
         menu.StartCoroutine(sequence);
         Assert.True(RunUntil(() => menu._allavoLabel.text.Contains("Press Enter to exit."), 30f));
@@ -216,6 +226,9 @@ public class MenuTests : SceneTest
         menu.StartCoroutine(sequence);
         Assert.Equal(1, SaveData.GetInt("IVAN", 0));
         Assert.True(RunUntil(() => menu._allavoLabel.text.Contains("INSTALLATION: 100%"), 60f));
+        // The count stops at 100%.
+        Frames(1f);
+        Assert.Contains("INSTALLATION: 100%", menu._allavoLabel.text);
         Assert.True(RunUntil(() => menu._allavoLabel.text.Contains("INSTALLATION COMPLETE"), 60f));
         Assert.True(RunUntil(() => GameObject.Find(Overlay) == null, 60f));
         Assert.DoesNotContain("Press Enter to exit.", menu._allavoLabel.text);
@@ -246,7 +259,7 @@ public class MenuTests : SceneTest
         Assert.False(wakeup._resetButton.activeSelf);
         Assert.Equal(1, SaveData.GetInt("WAKEUP_SEEN", 0));
         Assert.Contains("ACCESS GRANTED", wakeup._allavoLabel.text);
-        Assert.True(RunUntil(() => wakeup._allavoLabel.text.Contains("INSTALLATION: 995%"), 60f));
+        Assert.True(RunUntil(() => wakeup._allavoLabel.text.Contains("INSTALLATION: 100%") && wakeup._allavoLabel.text.Contains("FOR |WE| ARE ALIVE AND BEYOND"), 60f));
         Assert.True(RunUntil(() => wakeup._allavoLabel.text.Contains("Press Enter to exit."), 60f));
         Frames(5f);
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);

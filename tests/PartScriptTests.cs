@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -132,17 +133,20 @@ public class PartScriptTests : SceneTest
         part.HideTorso = true;
         part.HideLegs = true;
         part.SearchRenderer = "visor";
+        MeshRenderer antenna = Child(machine, "antenna").AddComponent<MeshRenderer>();
+        Child(machine, "part2").AddComponent<HideParentOnDestroy>().SearchRenderer = "antenna";
 
         Frames(0.3f);
-        Assert.True(status._TorsoHidden && status._LegsHidden && status._GenericHidden);
-        Assert.False(torso.enabled || torsoCollider.enabled || legRenderer.enabled || visor.enabled);
+        Assert.True(status._TorsoHidden && status._LegsHidden && status._GenericHidden["visor"]);
+        Assert.False(torso.enabled || torsoCollider.enabled || legRenderer.enabled || visor.enabled || antenna.enabled);
         Assert.All(legColliders, c => Assert.False(c.enabled));
         Assert.All(legMeshes, m => Assert.False(m.enabled));
 
         Object.Destroy(part.gameObject);
         Frames(Step);
-        Assert.False(status._TorsoHidden || status._LegsHidden || status._GenericHidden);
+        Assert.False(status._TorsoHidden || status._LegsHidden || status._GenericHidden["visor"]);
         Assert.True(torso.enabled && torsoCollider.enabled && legRenderer.enabled && visor.enabled);
+        Assert.False(antenna.enabled);
         Assert.All(legColliders, c => Assert.True(c.enabled));
         Assert.All(legMeshes, m => Assert.True(m.enabled));
     }
@@ -340,7 +344,6 @@ public class PartScriptTests : SceneTest
         GameObject holder = Child(brain.gameObject, "hatch");
         holder.SetActive(false);
         StateAnimRotate anim = holder.AddComponent<StateAnimRotate>();
-        anim._brain = brain;
         anim.onState = new[]
         {
             new StateAnimRotate.OnAnimationSettings { eulerAngles = new Vector3(0f, 90f, 0f), position = new Vector3(0f, 1f, 0f), scale = Vector3.one, lerpSpeed = 3f, threshold = 1f }
@@ -350,7 +353,15 @@ public class PartScriptTests : SceneTest
             new StateAnimRotate.OffAnimationSettings { eulerAngles = Vector3.zero, position = new Vector3(0f, 0.2f, 0f), scale = Vector3.one, lerpSpeed = 3f, threshold = 1f }
         };
         anim.onLoop = true;
+        // With no brain yet, a frame passes without an error.
+        StringWriter errors = new StringWriter();
+        TextWriter stderr = System.Console.Error;
+        System.Console.SetError(errors);
         holder.SetActive(true);
+        Frames(Step);
+        System.Console.SetError(stderr);
+        Assert.Equal("", errors.ToString());
+        anim._brain = brain;
 
         Frames(4f);
         Assert.True(Angle(Quaternion.Euler(0f, 90f, 0f), holder.transform.localRotation) < 1f);

@@ -312,11 +312,11 @@ public class allavoMainMenuEffect : MonoBehaviour
         SoundManager.Instance.PlaySE(8);
         yield return new WaitForSeconds(4);
 
-        for (int i = 0; i < 199; i ++)
+        for (int i = 0; i < 200; i ++)
         {
             // The label is replaced, not appended, so the earlier lines disappear once the counter
-            // starts. Example: i = 0 shows 5%, and i = 19 shows 100%.
-            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 5) + "% [ffff00]INJECTING...[ffffff]";
+            // starts. Example: i = 0 shows 0%, and i = 199 shows 100%.
+            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 100 / 200) + "% [ffff00]INJECTING...[ffffff]";
 
             // Lerp clamps t to 0..1. The effects ramp over i = 0..20 and then hold at 100 and
             // -100. Example: i = 10 gives about 50.1 for the shift.
@@ -328,7 +328,7 @@ public class allavoMainMenuEffect : MonoBehaviour
             yield return new WaitForSeconds(2f / Mathf.Max(1f, i));
             
             // This runs after the wait, so each extra line is appended to the label already
-            // showing this step. The next pass overwrites it.
+            // showing this step. The next pass, if any, overwrites it.
             switch(i)
             {
                 case 15: SoundManager.Instance.PlaySE(16); break;
@@ -425,9 +425,9 @@ public class allavoMainMenuEffect : MonoBehaviour
         SoundManager.Instance.PlaySE(8);
         yield return new WaitForSeconds(4);
 
-        for (int i = 0; i < 199; i ++)
+        for (int i = 0; i < 200; i ++)
         {
-            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 5) + "% [ffff00]INJECTING...[ffffff]";
+            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 100 / 200) + "% [ffff00]INJECTING...[ffffff]";
 
             _vShift.amount = Mathf.Lerp(0.25f, 100f, i / 20f);
             _vNoise.amount = Mathf.Lerp(0.25f, -100f, i / 20f);
@@ -529,9 +529,9 @@ public class allavoMainMenuEffect : MonoBehaviour
         // Starts empty, so the counter is shown alone until the first milestone.
         string installLog = "";
 
-        for (int i = 0; i < 199; i ++)
+        for (int i = 0; i < 200; i ++)
         {
-            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 5) + "% [ffff00]INJECTING...[ffffff]" + installLog;
+            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 100 / 200) + "% [ffff00]INJECTING...[ffffff]" + installLog;
 
             _vShift.amount = Mathf.Lerp(0.25f, 100f, i / 20f);
             _vNoise.amount = Mathf.Lerp(0.25f, -100f, i / 20f);
@@ -634,11 +634,11 @@ public class allavoMainMenuEffect : MonoBehaviour
         yield return new WaitForSeconds(4);
         string installSummary = "";
 
-        for (int i = 0; i < 199; i ++)
+        for (int i = 0; i < 200; i ++)
         {
             // Shows the block set on an earlier pass. A milestone first appears on the step after
             // the one that set it.
-            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 5) + "% [ffff00]INJECTING...[ffffff]" + installSummary;
+            _allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + ((i + 1) * 100 / 200) + "% [ffff00]INJECTING...[ffffff]" + installSummary;
 
             _vShift.amount = Mathf.Lerp(0.25f, 100f, i / 20f);
             _vNoise.amount = Mathf.Lerp(0.25f, -100f, i / 20f);
