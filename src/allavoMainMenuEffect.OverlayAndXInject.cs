@@ -16,11 +16,11 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 	{
 		if (!this._stopWorring)
 		{
-			this._menuObject = (UnityEngine.Object.Instantiate(Resources.Load("ivan/allavoMainMenu"), Vector3.zero, Quaternion.identity) as GameObject);
+			this._menuObject = UnityEngine.Object.Instantiate(Resources.Load("ivan/allavoMainMenu"), Vector3.zero, Quaternion.identity) as GameObject;
 			// The parent is assigned before the local scale and position so that both are measured
 			// against the new parent rather than world space.
 			this._menuObject.transform.parent = base.transform.parent;
-			this._menuObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			this._menuObject.transform.localScale = Vector3.one;
 			this._menuObject.transform.localPosition = Vector3.zero;
 		}
 	}
@@ -57,16 +57,14 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vNoise.enabled = true;
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0.1f;
-		string text = "[ffffff][| [b][00FF00]ALKAIN SLEEVES[/b][ffffff] STARSEEKER PROJECT ACCESS GRANTED |[ffffff]]";
-		this._allavoLabel.text = text;
+		this._allavoLabel.text = "[ffffff][| [b][00FF00]ALKAIN SLEEVES[/b][ffffff] STARSEEKER PROJECT ACCESS GRANTED |[ffffff]]";
 		SoundManager.Instance.PlaySE(99);
 		yield return new WaitForSeconds(2f);
 		// Random.Range with int arguments excludes the maximum, so the two numbers fall in 10..99
 		// and 1..9. _steamID must hold at least one character or Substring throws. Example:
 		// "Timeline: 42-7-" followed by the first character of the ID.
-		string str = "Timeline: " + UnityEngine.Random.Range(10, 100).ToString() + "-" + UnityEngine.Random.Range(1, 10).ToString() + "-" + playerParameter._steamID.Substring(0, 1);
-		UILabel allavoLabel = this._allavoLabel;
-		allavoLabel.text = allavoLabel.text + "\n" + str;
+		string timeline = "Timeline: " + UnityEngine.Random.Range(10, 100).ToString() + "-" + UnityEngine.Random.Range(1, 10).ToString() + "-" + playerParameter._steamID.Substring(0, 1);
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + timeline;
 		// A 0.1 s spike of one effect, set back to zero below, gives a single glitch flash with
 		// the new line.
 		this._vShift.amount = 10f;
@@ -76,7 +74,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0f;
 		yield return new WaitForSeconds(1.5f);
-		string[] source = new string[]
+		string[] events = new string[]
 		{
 			"UNKNOWN",
 			"ALKAINE SCHISM",
@@ -88,10 +86,8 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		};
 		// The int Range excludes the upper bound, so any index from 0 to 6 is valid for the seven
 		// entries.
-		string str2 = source[UnityEngine.Random.Range(0, source.Length)];
-		string str3 = "Future Event: " + str2;
-		UILabel allavoLabel2 = this._allavoLabel;
-		allavoLabel2.text = allavoLabel2.text + "\n" + str3;
+		string futureEvent = "Future Event: " + events[UnityEngine.Random.Range(0, events.Length)];
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + futureEvent;
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 10f;
 		SoundManager.Instance.PlaySE(7);
@@ -99,15 +95,12 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0f;
 		yield return new WaitForSeconds(2f);
-		string str4 = "[ffffff]Please wait while SYS.PROTO_|-ORN is being installed into the systems...";
-		UILabel allavoLabel3 = this._allavoLabel;
-		allavoLabel3.text = allavoLabel3.text + "\n" + str4;
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + "[ffffff]Please wait while SYS.PROTO_|-ORN is being installed into the systems...";
 		this._vShift.amount = 0.2f;
 		this._vNoise.amount = 0.2f;
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
-		int i;
-		for (i = 0; i < 200; i++)
+		for (int i = 0; i < 200; i++)
 		{
 			// The shown percentage is (i + 1) * 100 / 200. For example, i = 0 shows 0% and i = 199
 			// shows 100%.
@@ -115,28 +108,25 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 			// The Lerp factor i / 20 clamps at 1, so the glitch ramps from 0.25 to full strength
 			// over the first 20 steps and then holds. At i = 10 the factor is 0.5, which gives
 			// about 50.1.
-			this._vShift.amount = Mathf.Lerp(0.25f, 100f, (float)i / 20f);
-			this._vNoise.amount = Mathf.Lerp(0.25f, 100f, (float)i / 20f);
+			this._vShift.amount = Mathf.Lerp(0.25f, 100f, i / 20f);
+			this._vNoise.amount = Mathf.Lerp(0.25f, 100f, i / 20f);
 			SoundManager.Instance.PlaySE(9);
 			// The wait shrinks as steps advance. Both i = 0 and i = 1 wait 2 s, i = 2 waits 1 s,
 			// and i = 100 waits 0.02 s. Max(1, i) avoids dividing by zero on the first step.
-			yield return new WaitForSeconds(2f / Mathf.Max(1f, (float)i));
-			int num = i;
-			// The int is compared against a float literal, and the comparison is exact for these
-			// small whole numbers.
-			if (num == 15f)
+			yield return new WaitForSeconds(2f / Mathf.Max(1f, i));
+			if (i == 15)
 			{
 				SoundManager.Instance.PlaySE(16);
 			}
-			if (num == 20f)
+			if (i == 20)
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
-			if (num == 25f)
+			if (i == 25)
 			{
 				SoundManager.Instance.PlaySE(14);
 			}
-			if (num == 199f)
+			if (i == 199)
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
@@ -146,8 +136,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		yield return new WaitForSeconds(3f);
 		this._vShift.amount = 0.1f;
 		this._vNoise.amount = 0f;
-		string text2 = "[ffffff]SYS.PROTO_|-ORN INSTALLATION COMPLETE\n\n";
-		this._allavoLabel.text = text2 + "[ffffff]SHALL THE [00FF00]VERDANT[ffffff] GUIDE YOU UNDER THE [b][c29cff]INDIGO SKY[ffffff][/b] AND [b]RINGED SUN[/b] |[ffffff]]\n\nPress Enter to exit.";
+		this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION COMPLETE\n\n" + "[ffffff]SHALL THE [00FF00]VERDANT[ffffff] GUIDE YOU UNDER THE [b][c29cff]INDIGO SKY[ffffff][/b] AND [b]RINGED SUN[/b] |[ffffff]]\n\nPress Enter to exit.";
 		SoundManager.Instance.PlaySE(6);
 		yield return new WaitForSeconds(3f);
 		// Erasing runs as its own coroutine, and this one finishes without waiting for it.
@@ -166,13 +155,11 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vNoise.enabled = true;
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0.1f;
-		string text = "[ffffff][| [b][00FF00]ALKAIN SLEEVES[/b][ffffff] STARSEEKER PROJECT ACCESS GRANTED |[ffffff]]";
-		this._allavoLabel.text = text;
+		this._allavoLabel.text = "[ffffff][| [b][00FF00]ALKAIN SLEEVES[/b][ffffff] STARSEEKER PROJECT ACCESS GRANTED |[ffffff]]";
 		SoundManager.Instance.PlaySE(99);
 		yield return new WaitForSeconds(2f);
-		string str = "Timeline: " + UnityEngine.Random.Range(10, 100).ToString() + "-" + UnityEngine.Random.Range(1, 10).ToString() + "-" + playerParameter._steamID.Substring(0, 1);
-		UILabel allavoLabel = this._allavoLabel;
-		allavoLabel.text = allavoLabel.text + "\n" + str;
+		string timeline = "Timeline: " + UnityEngine.Random.Range(10, 100).ToString() + "-" + UnityEngine.Random.Range(1, 10).ToString() + "-" + playerParameter._steamID.Substring(0, 1);
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + timeline;
 		this._vShift.amount = 10f;
 		this._vNoise.amount = 0f;
 		SoundManager.Instance.PlaySE(99);
@@ -180,7 +167,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0f;
 		yield return new WaitForSeconds(1.5f);
-		string[] source = new string[]
+		string[] events = new string[]
 		{
 			"UNKNOWN",
 			"ALKAINE SCHISM",
@@ -190,10 +177,8 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 			"ERADICATION",
 			"ASCENSION"
 		};
-		string str2 = source[UnityEngine.Random.Range(0, source.Length)];
-		string str3 = "Future Event: " + str2;
-		UILabel allavoLabel2 = this._allavoLabel;
-		allavoLabel2.text = allavoLabel2.text + "\n" + str3;
+		string futureEvent = "Future Event: " + events[UnityEngine.Random.Range(0, events.Length)];
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + futureEvent;
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 10f;
 		SoundManager.Instance.PlaySE(7);
@@ -201,37 +186,33 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0f;
 		yield return new WaitForSeconds(2f);
-		string str4 = "[ffffff]Please wait while SYS.PROTO_|-ORN is being installed into the systems...";
-		UILabel allavoLabel3 = this._allavoLabel;
-		allavoLabel3.text = allavoLabel3.text + "\n" + str4;
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + "[ffffff]Please wait while SYS.PROTO_|-ORN is being installed into the systems...";
 		this._vShift.amount = 0.2f;
 		this._vNoise.amount = 0.2f;
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
-		int i;
-		for (i = 0; i < 200; i++)
+		for (int i = 0; i < 200; i++)
 		{
 			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 100 / 200 + "% [ffff00]INJECTING...[ffffff]";
-			this._vShift.amount = Mathf.Lerp(0.25f, 100f, (float)i / 20f);
+			this._vShift.amount = Mathf.Lerp(0.25f, 100f, i / 20f);
 			// Here the noise target is negative, so after step 20 the two effects are driven in
 			// opposite directions.
-			this._vNoise.amount = Mathf.Lerp(0.25f, -100f, (float)i / 20f);
+			this._vNoise.amount = Mathf.Lerp(0.25f, -100f, i / 20f);
 			SoundManager.Instance.PlaySE(9);
-			yield return new WaitForSeconds(2f / Mathf.Max(1f, (float)i));
-			int num = i;
-			if (num == 15f)
+			yield return new WaitForSeconds(2f / Mathf.Max(1f, i));
+			if (i == 15)
 			{
 				SoundManager.Instance.PlaySE(16);
 			}
-			if (num == 20f)
+			if (i == 20)
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
-			if (num == 25f)
+			if (i == 25)
 			{
 				SoundManager.Instance.PlaySE(14);
 			}
-			if (num == 199f)
+			if (i == 199)
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
@@ -239,8 +220,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		yield return new WaitForSeconds(3f);
 		this._vShift.amount = 0.25f;
 		this._vNoise.amount = 0f;
-		string text2 = "[ffffff]SYS.PROTO_|-ORN INSTALLATION COMPLETE\n\n";
-		this._allavoLabel.text = text2 + "[ffffff]SHALL THE [00FF00]VERDANT[ffffff] GUIDE YOU UNDER THE [b][c29cff]INDIGO SKY[ffffff][/b] AND [b]RINGED SUN[/b] |[ffffff]]\n\nPress Enter to exit.";
+		this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION COMPLETE\n\n" + "[ffffff]SHALL THE [00FF00]VERDANT[ffffff] GUIDE YOU UNDER THE [b][c29cff]INDIGO SKY[ffffff][/b] AND [b]RINGED SUN[/b] |[ffffff]]\n\nPress Enter to exit.";
 		SoundManager.Instance.PlaySE(6);
 		yield return new WaitForSeconds(3f);
 		base.StartCoroutine(this.ResetConsole());
@@ -258,13 +238,11 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vNoise.enabled = true;
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0.1f;
-		string text = "[ffffff][| [b][00FF00]ALKAIN SLEEVES[/b][ffffff] STARSEEKER PROJECT ACCESS GRANTED |[ffffff]]";
-		this._allavoLabel.text = text;
+		this._allavoLabel.text = "[ffffff][| [b][00FF00]ALKAIN SLEEVES[/b][ffffff] STARSEEKER PROJECT ACCESS GRANTED |[ffffff]]";
 		SoundManager.Instance.PlaySE(99);
 		yield return new WaitForSeconds(2f);
-		string str = "Timeline: " + UnityEngine.Random.Range(10, 100).ToString() + "-" + UnityEngine.Random.Range(1, 10).ToString() + "-" + playerParameter._steamID.Substring(0, 1);
-		UILabel allavoLabel = this._allavoLabel;
-		allavoLabel.text = allavoLabel.text + "\n" + str;
+		string timeline = "Timeline: " + UnityEngine.Random.Range(10, 100).ToString() + "-" + UnityEngine.Random.Range(1, 10).ToString() + "-" + playerParameter._steamID.Substring(0, 1);
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + timeline;
 		this._vShift.amount = 10f;
 		this._vNoise.amount = 0f;
 		SoundManager.Instance.PlaySE(99);
@@ -272,7 +250,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0f;
 		yield return new WaitForSeconds(1.5f);
-		string[] source = new string[]
+		string[] events = new string[]
 		{
 			"UNKNOWN",
 			"ALKAINE SCHISM",
@@ -282,10 +260,8 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 			"ERADICATION",
 			"ASCENSION"
 		};
-		string str2 = source[UnityEngine.Random.Range(0, source.Length)];
-		string str3 = "Future Event: " + str2;
-		UILabel allavoLabel2 = this._allavoLabel;
-		allavoLabel2.text = allavoLabel2.text + "\n" + str3;
+		string futureEvent = "Future Event: " + events[UnityEngine.Random.Range(0, events.Length)];
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + futureEvent;
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 10f;
 		SoundManager.Instance.PlaySE(7);
@@ -293,36 +269,32 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0f;
 		yield return new WaitForSeconds(2f);
-		string str4 = "[ffffff]Please wait while SYS.PROTO_|-ORN is being installed into the systems...";
-		UILabel allavoLabel3 = this._allavoLabel;
-		allavoLabel3.text = allavoLabel3.text + "\n" + str4;
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + "[ffffff]Please wait while SYS.PROTO_|-ORN is being installed into the systems...";
 		this._vShift.amount = 0.2f;
 		this._vNoise.amount = 0.2f;
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
-		int i;
-		for (i = 0; i < 200; i++)
+		for (int i = 0; i < 200; i++)
 		{
 			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 100 / 200 + "% [ffff00]LOADING...[ffffff]";
 			// This variant ramps only up to 10 instead of 100, for a milder glitch.
-			this._vShift.amount = Mathf.Lerp(0.25f, 10f, (float)i / 20f);
-			this._vNoise.amount = Mathf.Lerp(0.25f, 10f, (float)i / 20f);
+			this._vShift.amount = Mathf.Lerp(0.25f, 10f, i / 20f);
+			this._vNoise.amount = Mathf.Lerp(0.25f, 10f, i / 20f);
 			SoundManager.Instance.PlaySE(9);
-			yield return new WaitForSeconds(2f / Mathf.Max(1f, (float)i));
-			int num = i;
-			if (num == 15f)
+			yield return new WaitForSeconds(2f / Mathf.Max(1f, i));
+			if (i == 15)
 			{
 				SoundManager.Instance.PlaySE(16);
 			}
-			if (num == 20f)
+			if (i == 20)
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
-			if (num == 25f)
+			if (i == 25)
 			{
 				SoundManager.Instance.PlaySE(14);
 			}
-			if (num == 199f)
+			if (i == 199)
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
@@ -330,8 +302,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		yield return new WaitForSeconds(3f);
 		this._vShift.amount = 0.25f;
 		this._vNoise.amount = 0f;
-		string text2 = "[ffffff]SYS.PROTO_|-ORN INSTALLATION COMPLETE\n\n";
-		this._allavoLabel.text = text2 + "[ffffff]SHALL THE [00FF00]VERDANT[ffffff] GUIDE YOU UNDER THE [b][c29cff]INDIGO SKY[ffffff][/b] AND [b]RINGED SUN[/b] |[ffffff]]\n\nPress Enter to exit.";
+		this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION COMPLETE\n\n" + "[ffffff]SHALL THE [00FF00]VERDANT[ffffff] GUIDE YOU UNDER THE [b][c29cff]INDIGO SKY[ffffff][/b] AND [b]RINGED SUN[/b] |[ffffff]]\n\nPress Enter to exit.";
 		SoundManager.Instance.PlaySE(6);
 		yield return new WaitForSeconds(3f);
 		base.StartCoroutine(this.ResetConsole());
@@ -349,13 +320,11 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vNoise.enabled = true;
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0.1f;
-		string text = "[ffffff][| [b][00FF00]ALKAIN SLEEVES[/b][ffffff] STARSEEKER PROJECT ACCESS GRANTED |[ffffff]]";
-		this._allavoLabel.text = text;
+		this._allavoLabel.text = "[ffffff][| [b][00FF00]ALKAIN SLEEVES[/b][ffffff] STARSEEKER PROJECT ACCESS GRANTED |[ffffff]]";
 		SoundManager.Instance.PlaySE(99);
 		yield return new WaitForSeconds(2f);
-		string str = "Timeline: " + UnityEngine.Random.Range(10, 100).ToString() + "-" + UnityEngine.Random.Range(1, 10).ToString() + "-" + playerParameter._steamID.Substring(0, 1);
-		UILabel allavoLabel = this._allavoLabel;
-		allavoLabel.text = allavoLabel.text + "\n" + str;
+		string timeline = "Timeline: " + UnityEngine.Random.Range(10, 100).ToString() + "-" + UnityEngine.Random.Range(1, 10).ToString() + "-" + playerParameter._steamID.Substring(0, 1);
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + timeline;
 		this._vShift.amount = 10f;
 		// This variant adds a negative noise pulse and a longer 0.2 s flash compared with the
 		// others.
@@ -365,7 +334,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0f;
 		yield return new WaitForSeconds(1.5f);
-		string[] source = new string[]
+		string[] events = new string[]
 		{
 			"UNKNOWN",
 			"ALKAINE SCHISM",
@@ -375,10 +344,8 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 			"ERADICATION",
 			"ASCENSION"
 		};
-		string str2 = source[UnityEngine.Random.Range(0, source.Length)];
-		string str3 = "Future Event: " + str2;
-		UILabel allavoLabel2 = this._allavoLabel;
-		allavoLabel2.text = allavoLabel2.text + "\n" + str3;
+		string futureEvent = "Future Event: " + events[UnityEngine.Random.Range(0, events.Length)];
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + futureEvent;
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 10f;
 		SoundManager.Instance.PlaySE(7);
@@ -391,35 +358,31 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		this._vShift.amount = 0f;
 		this._vNoise.amount = 0f;
 		yield return new WaitForSeconds(2f);
-		string str4 = "[ffffff]Please wait while SYS.PROTO_|-ORN is being installed into the systems...";
-		UILabel allavoLabel3 = this._allavoLabel;
-		allavoLabel3.text = allavoLabel3.text + "\n" + str4;
+		this._allavoLabel.text = this._allavoLabel.text + "\n" + "[ffffff]Please wait while SYS.PROTO_|-ORN is being installed into the systems...";
 		this._vShift.amount = 0.2f;
 		this._vNoise.amount = 0.2f;
 		SoundManager.Instance.PlaySE(8);
 		yield return new WaitForSeconds(4f);
-		int i;
-		for (i = 0; i < 200; i++)
+		for (int i = 0; i < 200; i++)
 		{
 			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (i + 1) * 100 / 200 + "% [ffff00]INJECTING...[ffffff]";
-			this._vShift.amount = Mathf.Lerp(0.25f, 100f, (float)i / 20f);
-			this._vNoise.amount = Mathf.Lerp(0.25f, -100f, (float)i / 20f);
+			this._vShift.amount = Mathf.Lerp(0.25f, 100f, i / 20f);
+			this._vNoise.amount = Mathf.Lerp(0.25f, -100f, i / 20f);
 			SoundManager.Instance.PlaySE(9);
-			yield return new WaitForSeconds(2f / Mathf.Max(1f, (float)i));
-			int num = i;
-			if (num == 15f)
+			yield return new WaitForSeconds(2f / Mathf.Max(1f, i));
+			if (i == 15)
 			{
 				SoundManager.Instance.PlaySE(16);
 			}
-			if (num == 20f)
+			if (i == 20)
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
-			if (num == 25f)
+			if (i == 25)
 			{
 				SoundManager.Instance.PlaySE(14);
 			}
-			if (num == 199f)
+			if (i == 199)
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
@@ -427,8 +390,7 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		yield return new WaitForSeconds(3f);
 		this._vShift.amount = 0.25f;
 		this._vNoise.amount = 0f;
-		string text2 = "[ffffff]SYS.PROTO_|-ORN INSTALLATION COMPLETE\n\n";
-		this._allavoLabel.text = text2 + "[ffffff]SHALL THE [00FF00]VERDANT[ffffff] GUIDE YOU UNDER THE [b][c29cff]INDIGO SKY[ffffff][/b] AND [b]RINGED SUN[/b] |[ffffff]]\n\nPress Enter to exit.";
+		this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION COMPLETE\n\n" + "[ffffff]SHALL THE [00FF00]VERDANT[ffffff] GUIDE YOU UNDER THE [b][c29cff]INDIGO SKY[ffffff][/b] AND [b]RINGED SUN[/b] |[ffffff]]\n\nPress Enter to exit.";
 		SoundManager.Instance.PlaySE(6);
 		yield return new WaitForSeconds(3f);
 		base.StartCoroutine(this.ResetConsole());
@@ -487,11 +449,11 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 			this._allavoLabel.text = "[ffffff]SYS.PROTO_|-ORN INSTALLATION: " + (step + 1) * 100 / 200 + "% [ffff00]LOADING...[ffffff]";
 			// In this variant the ramp spans all the steps, so full strength is reached only at
 			// the last one. For example, step 99 gives a factor of about 0.5.
-			float progress = (float)step / 199f;
+			float progress = step / 199f;
 			this._vShift.amount = Mathf.Lerp(0.25f, 100f, progress);
 			this._vNoise.amount = Mathf.Lerp(0.25f, 100f, progress);
 			SoundManager.Instance.PlaySE(9);
-			yield return new WaitForSeconds(2f / Mathf.Max(1f, (float)step));
+			yield return new WaitForSeconds(2f / Mathf.Max(1f, step));
 			if (step == 15)
 			{
 				SoundManager.Instance.PlaySE(16);
@@ -529,15 +491,14 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 		int i = 0;
 		while (this._allavoLabel.text.Length > 0)
 		{
-			UILabel allavoLabel = this._allavoLabel;
-			allavoLabel.text = allavoLabel.text.Remove(allavoLabel.text.Length - 1);
+			this._allavoLabel.text = this._allavoLabel.text.Remove(this._allavoLabel.text.Length - 1);
 			// Past 20% of the current length, the shift is interpolated using its own current
 			// amount as the Lerp factor.
-			if ((float)i >= (float)this._allavoLabel.text.Length * 0.2f)
+			if (i >= this._allavoLabel.text.Length * 0.2f)
 			{
 				this._vShift.amount = Mathf.Lerp(4f, 0f, this._vShift.amount);
 			}
-			if ((float)i >= this._allavoLabel.text.Length)
+			if (i >= this._allavoLabel.text.Length)
 			{
 				this._vShift.amount = Mathf.Lerp(0f, 10f, this._vShift.amount);
 				this._vNoise.amount = Mathf.Lerp(0f, 10f, this._vNoise.amount);
@@ -548,36 +509,34 @@ public partial class allavoMainMenuEffect : MonoBehaviour
 			{
 				SoundManager.Instance.PlaySE(9);
 			}
-			int num = i;
 			// The milestones are scaled by _rMultiplier so they land on values i actually reaches.
 			// With a multiplier of 2, i steps 0, 2, 4 and hits 1400.
-			if (num == (int)(700f * this._rMultiplier))
+			if (i == (int)(700f * this._rMultiplier))
 			{
 				SoundManager.Instance.PlaySE(16);
 			}
-			if (num == (int)(800f * this._rMultiplier))
+			if (i == (int)(800f * this._rMultiplier))
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
-			if (num == (int)(900f * this._rMultiplier))
+			if (i == (int)(900f * this._rMultiplier))
 			{
 				SoundManager.Instance.PlaySE(14);
 			}
-			if (num == (int)(1600f * this._rMultiplier))
+			if (i == (int)(1600f * this._rMultiplier))
 			{
 				SoundManager.Instance.PlaySE(15);
 			}
 			yield return null;
 			// The step goes through float, so a fractional _rMultiplier is truncated back to int
 			// on every pass.
-			i = (int)((float)i + this._rMultiplier);
+			i = (int)(i + this._rMultiplier);
 		}
 		yield return new WaitForSeconds(3f);
 		if (this._menuObject != null)
 		{
 			this.HideMenu();
 		}
-		yield break;
 	}
 
 	/// <summary>

@@ -71,12 +71,12 @@ public partial class allavoMainMenuEffect : MonoBehaviour
             _allavoLabel.text = _label + _log;
             // Lerp clamps t at 1, so from d = 20 on the shift stays at 100 and the noise at -100.
             // At d = 10 the shift is about 50.1.
-            _vShift.amount = Mathf.Lerp(0.25f, 100f, ((float)d / 20f));
-            _vNoise.amount = Mathf.Lerp(0.25f, -100f, ((float)d / 20f));
+            _vShift.amount = Mathf.Lerp(0.25f, 100f, d / 20f);
+            _vNoise.amount = Mathf.Lerp(0.25f, -100f, d / 20f);
             SoundManager.Instance.PlaySE(9);
             // Max keeps d = 0 from dividing by zero. Both d = 0 and d = 1 wait 2s, d = 4 waits
             // 0.5s, and d = 198 waits about 0.01s, so the count speeds up.
-            yield return new WaitForSeconds(2f / Mathf.Max(1, ((float)d)));
+            yield return new WaitForSeconds(2f / Mathf.Max(1f, d));
             if (d == 15)
             {
                 SoundManager.Instance.PlaySE(16);
